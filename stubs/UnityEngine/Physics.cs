@@ -52,8 +52,9 @@ namespace UnityEngine
 						return false;
 					continue;
 				}
-				near = Math.Max(near, Math.Min((low - o) / d, (high - o) / d));
-				far = Math.Min(far, Math.Max((low - o) / d, (high - o) / d));
+				float t1 = (low - o) / d, t2 = (high - o) / d;
+				near = Math.Max(near, Math.Min(t1, t2));
+				far = Math.Min(far, Math.Max(t1, t2));
 			}
 			if (near > far || near < 0 || near > maxDistance)
 				return false;
