@@ -104,9 +104,9 @@ public class multiTouch : MonoBehaviour
 		}
 		else
 		{
-			gazPedali.enabled = true;
-			frenPedali.enabled = true;
-			kamera2.enabled = true;
+			gazPedali.enabled = false;
+			frenPedali.enabled = false;
+			kamera2.enabled = false;
 		}
 		//if the object is being held then:
 		float monicioA;
@@ -249,9 +249,8 @@ public class multiTouch : MonoBehaviour
 				if (Mathf.Abs(deltaAngle) >= Mathf.Abs(wheelAngle))
 				{
 					wheelAngle = 0;
-					return;
 				}
-				if (wheelAngle > 0)
+				else if (wheelAngle > 0)
 					wheelAngle -= deltaAngle;
 				else
 					wheelAngle += deltaAngle;

@@ -111,6 +111,9 @@ public class JobTests
 		Assert.Contains("motorInput=0 ", Run("touch 1 730 100 Ended", "frame"));
 		Run("touch 2 490 60 Began", "frame 2", "touch 1 730 100 Began", "frame 2");
 		Assert.Equal(1, carScript.motorInput);
+		//the gas let go on the frame that the released wheel gets back to 0.
+		Run("touch 0 120 220 Began", "frame", "touch 0 130 219 Moved", "frame", "touch 0 130 219 Ended", "frame");
+		Assert.Contains("motorInput=0 ", Run("touch 1 730 100 Ended", "frame"));
 	}
 
 	[Fact]
@@ -141,6 +144,10 @@ public class JobTests
 		Level(1);
 		Assert.Contains("camera=back", Run("touch 4 740 420 Began", "frame 2"));
 		Assert.Contains("camera=front", Run("touch 4 740 420 Began", "frame 2"));
+		multiTouch.ShowGUI = false;
+		Run("frame");
+		Assert.False(Host.Find("cameraButton").GetComponent<GUITexture>().enabled);
+		Assert.False(Host.Find("gas").GetComponent<GUITexture>().enabled);
 	}
 
 	[Fact]
