@@ -57,7 +57,7 @@ public class multiTouch : MonoBehaviour
 	private bool vitesKontrol2 = false;
 	private bool vites3 = true;
 	private bool kameraKontrol = false;
-	private float ASD;
+	private float releasedAngle;
 	//Horn sound played when the horn button is touched.
 	public AudioClip korna;
 	//Style of the horn button.
@@ -109,59 +109,59 @@ public class multiTouch : MonoBehaviour
 			kamera2.enabled = false;
 		}
 		//if the object is being held then:
-		float monicioA;
-		monicioA = 0;
+		float heldAngle;
+		heldAngle = 0;
 		if (wheelBeingHeld)
 		{
-			Vector2 monitor = new Vector2(0, 0);
+			Vector2 touchPosition = new Vector2(0, 0);
 
 			foreach (Touch touch in Input.touches)
 			{
 				if (touch.fingerId == touchId)
 				{
-					monitor = touch.position;
-					monicioA = GetAngle();
-					if (monicioA == 0) carScript.direksiyon = 0;
-					if (monicioA > 0) carScript.direksiyon = 0;
-					if (monicioA < 10) carScript.direksiyon = 0;
-					if (monicioA > 10) carScript.direksiyon = -0.1f;
-					if (monicioA > 30) carScript.direksiyon = -0.15f;
-					if (monicioA > 50) carScript.direksiyon = -0.2f;
-					if (monicioA > 70) carScript.direksiyon = -0.25f;
-					if (monicioA > 90) carScript.direksiyon = -0.3f;
-					if (monicioA > 110) carScript.direksiyon = -0.35f;
-					if (monicioA > 130) carScript.direksiyon = -0.4f;
-					if (monicioA > 150) carScript.direksiyon = -0.45f;
-					if (monicioA > 170) carScript.direksiyon = -0.5f;
-					if (monicioA > 190) carScript.direksiyon = -0.55f;
-					if (monicioA > 210) carScript.direksiyon = -0.6f;
-					if (monicioA > 230) carScript.direksiyon = -0.65f;
-					if (monicioA > 250) carScript.direksiyon = -0.7f;
-					if (monicioA > 270) carScript.direksiyon = -0.75f;
-					if (monicioA > 290) carScript.direksiyon = -0.8f;
-					if (monicioA > 310) carScript.direksiyon = -0.85f;
-					if (monicioA > 330) carScript.direksiyon = -0.9f;
-					if (monicioA > 350) carScript.direksiyon = -0.95f;
-					if (monicioA > 370) carScript.direksiyon = -1;
-					if (monicioA < -10) carScript.direksiyon = 0.1f;
-					if (monicioA < -30) carScript.direksiyon = 0.15f;
-					if (monicioA < -50) carScript.direksiyon = 0.2f;
-					if (monicioA < -70) carScript.direksiyon = 0.25f;
-					if (monicioA < -90) carScript.direksiyon = 0.3f;
-					if (monicioA < -110) carScript.direksiyon = 0.35f;
-					if (monicioA < -130) carScript.direksiyon = 0.4f;
-					if (monicioA < -150) carScript.direksiyon = 0.45f;
-					if (monicioA < -170) carScript.direksiyon = 0.5f;
-					if (monicioA < -190) carScript.direksiyon = 0.55f;
-					if (monicioA < -210) carScript.direksiyon = 0.6f;
-					if (monicioA < -230) carScript.direksiyon = 0.65f;
-					if (monicioA < -250) carScript.direksiyon = 0.7f;
-					if (monicioA < -270) carScript.direksiyon = 0.75f;
-					if (monicioA < -290) carScript.direksiyon = 0.8f;
-					if (monicioA < -310) carScript.direksiyon = 0.85f;
-					if (monicioA < -330) carScript.direksiyon = 0.9f;
-					if (monicioA < -350) carScript.direksiyon = 0.95f;
-					if (monicioA < -370) carScript.direksiyon = 1;
+					touchPosition = touch.position;
+					heldAngle = GetAngle();
+					if (heldAngle == 0) carScript.direksiyon = 0;
+					if (heldAngle > 0) carScript.direksiyon = 0;
+					if (heldAngle < 10) carScript.direksiyon = 0;
+					if (heldAngle > 10) carScript.direksiyon = -0.1f;
+					if (heldAngle > 30) carScript.direksiyon = -0.15f;
+					if (heldAngle > 50) carScript.direksiyon = -0.2f;
+					if (heldAngle > 70) carScript.direksiyon = -0.25f;
+					if (heldAngle > 90) carScript.direksiyon = -0.3f;
+					if (heldAngle > 110) carScript.direksiyon = -0.35f;
+					if (heldAngle > 130) carScript.direksiyon = -0.4f;
+					if (heldAngle > 150) carScript.direksiyon = -0.45f;
+					if (heldAngle > 170) carScript.direksiyon = -0.5f;
+					if (heldAngle > 190) carScript.direksiyon = -0.55f;
+					if (heldAngle > 210) carScript.direksiyon = -0.6f;
+					if (heldAngle > 230) carScript.direksiyon = -0.65f;
+					if (heldAngle > 250) carScript.direksiyon = -0.7f;
+					if (heldAngle > 270) carScript.direksiyon = -0.75f;
+					if (heldAngle > 290) carScript.direksiyon = -0.8f;
+					if (heldAngle > 310) carScript.direksiyon = -0.85f;
+					if (heldAngle > 330) carScript.direksiyon = -0.9f;
+					if (heldAngle > 350) carScript.direksiyon = -0.95f;
+					if (heldAngle > 370) carScript.direksiyon = -1;
+					if (heldAngle < -10) carScript.direksiyon = 0.1f;
+					if (heldAngle < -30) carScript.direksiyon = 0.15f;
+					if (heldAngle < -50) carScript.direksiyon = 0.2f;
+					if (heldAngle < -70) carScript.direksiyon = 0.25f;
+					if (heldAngle < -90) carScript.direksiyon = 0.3f;
+					if (heldAngle < -110) carScript.direksiyon = 0.35f;
+					if (heldAngle < -130) carScript.direksiyon = 0.4f;
+					if (heldAngle < -150) carScript.direksiyon = 0.45f;
+					if (heldAngle < -170) carScript.direksiyon = 0.5f;
+					if (heldAngle < -190) carScript.direksiyon = 0.55f;
+					if (heldAngle < -210) carScript.direksiyon = 0.6f;
+					if (heldAngle < -230) carScript.direksiyon = 0.65f;
+					if (heldAngle < -250) carScript.direksiyon = 0.7f;
+					if (heldAngle < -270) carScript.direksiyon = 0.75f;
+					if (heldAngle < -290) carScript.direksiyon = 0.8f;
+					if (heldAngle < -310) carScript.direksiyon = 0.85f;
+					if (heldAngle < -330) carScript.direksiyon = 0.9f;
+					if (heldAngle < -350) carScript.direksiyon = 0.95f;
+					if (heldAngle < -370) carScript.direksiyon = 1;
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 					{
 						wheelBeingHeld = false;
@@ -169,11 +169,11 @@ public class multiTouch : MonoBehaviour
 				}
 			}
 
-			float angle = Vector2.Angle(Vector2.up, monitor - wheelCenter);
+			float angle = Vector2.Angle(Vector2.up, touchPosition - wheelCenter);
 			//angle calculation and refinition and value holder of the wheelTempAngle
-			if (Vector2.Distance(monitor, wheelCenter) > 20.0f)
+			if (Vector2.Distance(touchPosition, wheelCenter) > 20.0f)
 			{
-				if (monitor.x > wheelCenter.x)
+				if (touchPosition.x > wheelCenter.x)
 					wheelAngle -= (angle - wheelTempAngle);
 				else
 					wheelAngle += (angle - wheelTempAngle);
@@ -202,50 +202,50 @@ public class multiTouch : MonoBehaviour
 			if (!Mathf.Approximately(0, wheelAngle))
 			{
 				float deltaAngle = wheelFreeSpeed * Time.deltaTime;
-				ASD = GetAngle();
-				if (ASD == 0)
+				releasedAngle = GetAngle();
+				if (releasedAngle == 0)
 					carScript.direksiyon = 0;
-				if (ASD < 10) carScript.direksiyon = 0;
-				if (ASD > 0) carScript.direksiyon = 0;
-				if (ASD > -10) carScript.direksiyon = 0;
-				if (ASD > 10) carScript.direksiyon = -0.1f;
-				if (ASD > 30) carScript.direksiyon = -0.15f;
-				if (ASD > 50) carScript.direksiyon = -0.2f;
-				if (ASD > 70) carScript.direksiyon = -0.25f;
-				if (ASD > 90) carScript.direksiyon = -0.3f;
-				if (ASD > 110) carScript.direksiyon = -0.35f;
-				if (ASD > 130) carScript.direksiyon = -0.4f;
-				if (ASD > 150) carScript.direksiyon = -0.45f;
-				if (ASD > 170) carScript.direksiyon = -0.5f;
-				if (ASD > 190) carScript.direksiyon = -0.55f;
-				if (ASD > 210) carScript.direksiyon = -0.6f;
-				if (ASD > 230) carScript.direksiyon = -0.65f;
-				if (ASD > 250) carScript.direksiyon = -0.7f;
-				if (ASD > 270) carScript.direksiyon = -0.75f;
-				if (ASD > 290) carScript.direksiyon = -0.8f;
-				if (ASD > 310) carScript.direksiyon = -0.85f;
-				if (ASD > 330) carScript.direksiyon = -0.9f;
-				if (ASD > 350) carScript.direksiyon = -0.95f;
-				if (ASD > 370) carScript.direksiyon = -1;
-				if (ASD < -10) carScript.direksiyon = 0.1f;
-				if (ASD < -30) carScript.direksiyon = 0.15f;
-				if (ASD < -50) carScript.direksiyon = 0.2f;
-				if (ASD < -70) carScript.direksiyon = 0.25f;
-				if (ASD < -90) carScript.direksiyon = 0.3f;
-				if (ASD < -110) carScript.direksiyon = 0.35f;
-				if (ASD < -130) carScript.direksiyon = 0.4f;
-				if (ASD < -150) carScript.direksiyon = 0.45f;
-				if (ASD < -170) carScript.direksiyon = 0.5f;
-				if (ASD < -190) carScript.direksiyon = 0.55f;
-				if (ASD < -210) carScript.direksiyon = 0.6f;
-				if (ASD < -230) carScript.direksiyon = 0.65f;
-				if (ASD < -250) carScript.direksiyon = 0.7f;
-				if (ASD < -270) carScript.direksiyon = 0.75f;
-				if (ASD < -290) carScript.direksiyon = 0.8f;
-				if (ASD < -310) carScript.direksiyon = 0.85f;
-				if (ASD < -330) carScript.direksiyon = 0.9f;
-				if (ASD < -350) carScript.direksiyon = 0.95f;
-				if (ASD < -370) carScript.direksiyon = 1;
+				if (releasedAngle < 10) carScript.direksiyon = 0;
+				if (releasedAngle > 0) carScript.direksiyon = 0;
+				if (releasedAngle > -10) carScript.direksiyon = 0;
+				if (releasedAngle > 10) carScript.direksiyon = -0.1f;
+				if (releasedAngle > 30) carScript.direksiyon = -0.15f;
+				if (releasedAngle > 50) carScript.direksiyon = -0.2f;
+				if (releasedAngle > 70) carScript.direksiyon = -0.25f;
+				if (releasedAngle > 90) carScript.direksiyon = -0.3f;
+				if (releasedAngle > 110) carScript.direksiyon = -0.35f;
+				if (releasedAngle > 130) carScript.direksiyon = -0.4f;
+				if (releasedAngle > 150) carScript.direksiyon = -0.45f;
+				if (releasedAngle > 170) carScript.direksiyon = -0.5f;
+				if (releasedAngle > 190) carScript.direksiyon = -0.55f;
+				if (releasedAngle > 210) carScript.direksiyon = -0.6f;
+				if (releasedAngle > 230) carScript.direksiyon = -0.65f;
+				if (releasedAngle > 250) carScript.direksiyon = -0.7f;
+				if (releasedAngle > 270) carScript.direksiyon = -0.75f;
+				if (releasedAngle > 290) carScript.direksiyon = -0.8f;
+				if (releasedAngle > 310) carScript.direksiyon = -0.85f;
+				if (releasedAngle > 330) carScript.direksiyon = -0.9f;
+				if (releasedAngle > 350) carScript.direksiyon = -0.95f;
+				if (releasedAngle > 370) carScript.direksiyon = -1;
+				if (releasedAngle < -10) carScript.direksiyon = 0.1f;
+				if (releasedAngle < -30) carScript.direksiyon = 0.15f;
+				if (releasedAngle < -50) carScript.direksiyon = 0.2f;
+				if (releasedAngle < -70) carScript.direksiyon = 0.25f;
+				if (releasedAngle < -90) carScript.direksiyon = 0.3f;
+				if (releasedAngle < -110) carScript.direksiyon = 0.35f;
+				if (releasedAngle < -130) carScript.direksiyon = 0.4f;
+				if (releasedAngle < -150) carScript.direksiyon = 0.45f;
+				if (releasedAngle < -170) carScript.direksiyon = 0.5f;
+				if (releasedAngle < -190) carScript.direksiyon = 0.55f;
+				if (releasedAngle < -210) carScript.direksiyon = 0.6f;
+				if (releasedAngle < -230) carScript.direksiyon = 0.65f;
+				if (releasedAngle < -250) carScript.direksiyon = 0.7f;
+				if (releasedAngle < -270) carScript.direksiyon = 0.75f;
+				if (releasedAngle < -290) carScript.direksiyon = 0.8f;
+				if (releasedAngle < -310) carScript.direksiyon = 0.85f;
+				if (releasedAngle < -330) carScript.direksiyon = 0.9f;
+				if (releasedAngle < -350) carScript.direksiyon = 0.95f;
+				if (releasedAngle < -370) carScript.direksiyon = 1;
 				if (Mathf.Abs(deltaAngle) >= Mathf.Abs(wheelAngle))
 				{
 					wheelAngle = 0;
