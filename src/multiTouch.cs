@@ -95,8 +95,7 @@ public class multiTouch : MonoBehaviour
 	//Update() reads the touch input once per frame.
 	void Update()
 	{
-		bool kontrol = true;
-		if (ShowGUI == kontrol)
+		if (ShowGUI)
 		{
 			gazPedali.enabled = true;
 			frenPedali.enabled = true;
@@ -109,8 +108,7 @@ public class multiTouch : MonoBehaviour
 			kamera2.enabled = false;
 		}
 		//if the object is being held then:
-		float heldAngle;
-		heldAngle = 0;
+		float heldAngle = 0;
 		if (wheelBeingHeld)
 		{
 			Vector2 touchPosition = new Vector2(0, 0);
@@ -259,7 +257,7 @@ public class multiTouch : MonoBehaviour
 
 		//The vehicle motor input gets activated whenever the gaz button gets touched and deactivated once released, also makes sure that it doesnt happen unless you are playing a level.
 
-		if (gazDurumu && !EndStateControl.EndGameState && gazDurumu && !collision_detect.gameOverKontrol)
+		if (gazDurumu && !EndStateControl.EndGameState && !collision_detect.gameOverKontrol)
 		{
 			foreach (Touch touch in Input.touches)
 			{
