@@ -12,155 +12,154 @@ public class timer : MonoBehaviour
 
 	void Start()
 	{
-		bool golf = true;
 		oran = Screen.width / 27;
 		guiText.fontSize = (int)(oran * 1.5f);
-		if (level_select.level1 == golf)
+		if (level_select.level1)
 		{
 			RemainingTime = 30;
 			zamanDevam = true;
 		}
-		if (level_select.level2 == golf)
+		if (level_select.level2)
 		{
 			RemainingTime = 30;
 			zamanDevam = true;
 		}
-		if (level_select.level3 == golf)
+		if (level_select.level3)
 		{
 			RemainingTime = 40;
 			zamanDevam = true;
 		}
-		if (level_select.level4 == golf)
+		if (level_select.level4)
 		{
 			RemainingTime = 50;
 			zamanDevam = true;
 		}
-		if (level_select.level5 == golf)
+		if (level_select.level5)
 		{
 			RemainingTime = 40;
 			zamanDevam = true;
 		}
-		if (level_select.level6 == golf)
+		if (level_select.level6)
 		{
 			RemainingTime = 40;
 			zamanDevam = true;
 		}
-		if (level_select.level7 == golf)
+		if (level_select.level7)
 		{
 			RemainingTime = 45;
 			zamanDevam = true;
 		}
-		if (level_select.level8 == golf)
+		if (level_select.level8)
 		{
 			RemainingTime = 45;
 			zamanDevam = true;
 		}
-		if (level_select.level9 == golf)
+		if (level_select.level9)
 		{
 			RemainingTime = 60;
 			zamanDevam = true;
 		}
-		if (level_select.level10 == golf)
+		if (level_select.level10)
 		{
 			RemainingTime = 60;
 			zamanDevam = true;
 		}
-		if (level_select.level11 == golf)
+		if (level_select.level11)
 		{
 			RemainingTime = 60;
 			zamanDevam = true;
 		}
-		if (level_select.level12 == golf)
+		if (level_select.level12)
 		{
 			RemainingTime = 60;
 			zamanDevam = true;
 		}
-		if (level_select.level13 == golf)
+		if (level_select.level13)
 		{
 			RemainingTime = 70;
 			zamanDevam = true;
 		}
-		if (level_select.level14 == golf)
+		if (level_select.level14)
 		{
 			RemainingTime = 70;
 			zamanDevam = true;
 		}
-		if (level_select.level15 == golf)
+		if (level_select.level15)
 		{
 			RemainingTime = 100;
 			zamanDevam = true;
 		}
-		if (level_select.level16 == golf)
+		if (level_select.level16)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level17 == golf)
+		if (level_select.level17)
 		{
 			RemainingTime = 80;
 			zamanDevam = true;
 		}
-		if (level_select.level18 == golf)
+		if (level_select.level18)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level19 == golf)
+		if (level_select.level19)
 		{
 			RemainingTime = 100;
 			zamanDevam = true;
 		}
-		if (level_select.level20 == golf)
+		if (level_select.level20)
 		{
 			RemainingTime = 100;
 			zamanDevam = true;
 		}
-		if (level_select.level21 == golf)
+		if (level_select.level21)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level22 == golf)
+		if (level_select.level22)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level23 == golf)
+		if (level_select.level23)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level24 == golf)
+		if (level_select.level24)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level25 == golf)
+		if (level_select.level25)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level26 == golf)
+		if (level_select.level26)
 		{
 			RemainingTime = 90;
 			zamanDevam = true;
 		}
-		if (level_select.level27 == golf)
+		if (level_select.level27)
 		{
 			RemainingTime = 100;
 			zamanDevam = true;
 		}
-		if (level_select.level28 == golf)
+		if (level_select.level28)
 		{
 			RemainingTime = 130;
 			zamanDevam = true;
 		}
-		if (level_select.level29 == golf)
+		if (level_select.level29)
 		{
 			RemainingTime = 150;
 			zamanDevam = true;
 		}
-		if (level_select.level30 == golf)
+		if (level_select.level30)
 		{
 			RemainingTime = 160;
 			zamanDevam = true;
