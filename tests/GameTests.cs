@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 //Each test loads a scene with the example's own scene building and drives it with its typed commands.
-public class JobTests
+public class GameTests
 {
 	static string Run(params string[] lines)
 	{
